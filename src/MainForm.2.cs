@@ -794,11 +794,10 @@ namespace ElriRex
 			{
 				 try  
 				 {  
-				  // Points the configuration system at cfgpath before OpenExeConfiguration reads
-				  // it.
+				  // Opens cfgpath itself through a file map, so the settings are saved to that file.
 				  AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", cfgpath); // 指定适配器从哪个配置文件进行初始化  
 				 				 
-				  Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);  
+				  Configuration cfa = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = cfgpath }, ConfigurationUserLevel.None);  
 				  // The indexer returns null for a missing key, which would throw here. The catch
 				  // then shows an error and returns before the history is saved.
 				  cfa.AppSettings.Settings["super_rechex_checked"].Value=(cbx_rec_hex.Checked)?"1":"0";

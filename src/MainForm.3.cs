@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.Net;
 using System.Diagnostics;
 using System.Management;
-using ImageViewer;
 using System.Drawing.Imaging;
 
 using Newtonsoft.Json;
@@ -324,7 +323,7 @@ namespace ElriRex {
 						// in the outer catch, which shows the message and stops, keeping the
 						// records added so far.
 						res = JsonConvert.DeserializeObject<OnlineRes>(jarr[i].ToString());
-						this.OnlineResList.Add(res);
+						OnlineResList.Add(res);
 					}
 				} catch (Exception e) {
 					MessageBox.Show(e.Message);

@@ -7,9 +7,7 @@ using System.Management;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
-using ElriRex.Const;
 using ElriRex.View;
-using ElriRex.Properties;
 using System.Diagnostics;
 using Newtonsoft.Json.Linq;
 
@@ -100,6 +98,13 @@ namespace ElriRex
                 // fetched to give each port a readable entry.
                 String[] serial_list = GetHarewareInfo(HardwareEnum.Win32_PnPEntity, "Name");
                 com_list.Clear();
+                // Without WMI (under Mono) there are no device names, so the bare port names are
+                // listed.
+                if (serial_list == null)
+                {
+                    Array.Sort(comList);
+                    com_list.AddRange(comList);
+                }
                 if (serial_list != null && serial_list.Count() > 0)
                 {
                     if (comList.Length == 0)
@@ -727,15 +732,15 @@ namespace ElriRex
                     return;
                 }
                 // The first module type needs no gain file and is passed as the literal string
-                // "null". Every other type needs gain\<type>.gain relative to the working
-                // directory.
+                // "null". Every other type needs gain\<type>.gain in the application folder, where
+                // Cbx_module_typeDropDown lists them.
                 if (cbx_module_type.SelectedIndex == 0)
                 {
                     tmp.gainpath = "null";
                 }
                 else
                 {
-                    tmp.gainpath = "gain\\\\" + cbx_module_type.Text + ".gain";
+                    tmp.gainpath = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "gain\\" + cbx_module_type.Text + ".gain";
                     if (!File.Exists(tmp.gainpath))
                     {
                         tbx_receive.AppendText("Error gain Path !\r\n");

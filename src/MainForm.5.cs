@@ -16,8 +16,6 @@ namespace ElriRex
     using System.Management;
     using System.Runtime.CompilerServices;
     using System.Windows.Forms;
-    using ElriRex.codestudio;
-    using static codestudio.Lib;
 
     public partial class MainForm : System.Windows.Forms.Form, IView
     {

@@ -267,7 +267,7 @@ namespace ElriRex
 				return;
 			}
 			if (cbx_module_type.SelectedIndex > 0) {
-				string gainfile = "gain\\\\" + cbx_module_type.Text + ".gain";
+				string gainfile = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "gain\\" + cbx_module_type.Text + ".gain";
 				if (!File.Exists(gainfile)) {
 					tbx_receive.AppendText("Can't find: " + gainfile + " !\r\n");
 					return;

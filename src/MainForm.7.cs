@@ -8,7 +8,6 @@ using System.Text;
 using System.Threading;
 using System.Management;
 using System.Windows.Forms;
-using ImageViewer;
 
 
 namespace ElriRex

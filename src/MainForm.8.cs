@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Threading;
 using System.Reflection;
 using System.Management;
-using SimpleUpdater;
 using Newtonsoft.Json;
 using ElriRex.View;
 
@@ -299,6 +298,9 @@ namespace ElriRex
 
         #region 发送文件线程
 
+        FileStream fileStream;
+        long sendDataTimeBeginPosition;
+
         /// <summary>
         /// Sends the open fileStream in chunks of at most 1024 bytes. It pauses VERTRES between
         /// chunks and stops once nothing is left to read.
@@ -451,7 +453,5 @@ namespace ElriRex
             Win32_NetworkProtocol, // 已安装的网络协议
             Win32_PnPEntity,//all device
         }
-
-        private delegate void SetTextCallback(string text);
     }
 }

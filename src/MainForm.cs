@@ -14,8 +14,6 @@ using System.Management;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
-using SimpleUpdater;
-using ImageViewer;
 using Newtonsoft.Json;
 
 namespace ElriRex
@@ -69,7 +67,7 @@ namespace ElriRex
         private string tbx_index_name = "";
 
         private IController controller;
-		string[] spec_assert_str;
+		string[] spec_assert_str = new string[0];
         string[] last_ArrayComPortsNames;
 
         private CheckBox cbx_check_download_file;
@@ -406,10 +404,10 @@ namespace ElriRex
 
         public void cfg_init()
         {
-            // The application domain's configuration file is pointed at serial_tool.cfg before the
-            // configuration is opened, so the settings below are read from and saved to that file.
+            // serial_tool.cfg is opened through a file map, so the settings below are read from and
+            // saved to that file (OpenExeConfiguration would use the exe's own .config under Mono).
             AppDomain.CurrentDomain.SetData("APP_CONFIG_FILE", cfgpath);
-            System.Configuration.Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            System.Configuration.Configuration config = ConfigurationManager.OpenMappedExeConfiguration(new ExeConfigurationFileMap { ExeConfigFilename = cfgpath }, ConfigurationUserLevel.None);
             // On first run no file exists, so every key is written with its default. The else
             // branch relies on each of these keys being present.
             if (!File.Exists(cfgpath))
