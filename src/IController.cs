@@ -4,6 +4,7 @@
  * hex/text helpers the form uses for its hex views.
  */
 using System;
+using System.IO;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
@@ -114,13 +115,13 @@ namespace ElriRex
 				try
 				{
 					int count = port.Read(buffer, 0, buffer.Length);
-					if (count > 0)
-					{
-						SerialPortEventArgs args = new SerialPortEventArgs();
-						args.receivedBytes = new byte[count];
-						Array.Copy(buffer, args.receivedBytes, count);
-						view.ComReceiveDataEvent(this, args);
-					}
+					// Nothing read without a timeout: the device hung up.
+					if (count == 0)
+						throw new IOException("device went away");
+					SerialPortEventArgs args = new SerialPortEventArgs();
+					args.receivedBytes = new byte[count];
+					Array.Copy(buffer, args.receivedBytes, count);
+					view.ComReceiveDataEvent(this, args);
 				}
 				catch (TimeoutException)
 				{

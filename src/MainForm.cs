@@ -32,7 +32,7 @@ namespace ElriRex
 
         private Thread flash_thread_1 = null;
 
-        private bool is_real_close = false;
+        private bool is_real_close = true;
         private bool is_need_open_sp = false;
 
         private Thread online_thread = null;

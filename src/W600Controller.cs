@@ -81,7 +81,7 @@ namespace ElriRex
 		/// </summary>
 		public int SyncDevice()
 		{
-			Say("Sync ...\r\n");
+			Say("\r\nSync ...\r\n");
 			StringBuilder seen = new StringBuilder();
 			DateTime start = DateTime.Now;
 			bool asked = false;
@@ -314,7 +314,7 @@ namespace ElriRex
 		{
 			StringBuilder text = new StringBuilder();
 			DateTime end = DateTime.Now.AddMilliseconds(1500);
-			while (DateTime.Now < end && text.ToString().IndexOf("run user code") < 0)
+			while (DateTime.Now < end && text.ToString().IndexOf("run user code...") < 0)
 			{
 				int b = ReadByte(100);
 				if (b >= 0)
