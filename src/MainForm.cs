@@ -619,9 +619,10 @@ namespace ElriRex
                     tbx_receive.ForeColor = ColorTranslator.FromHtml(font_fore_color);
                     tbx_receive.BackColor = ColorTranslator.FromHtml(font_back_color);
                     tbx_firmware_path.Text = super_firmware_path;
-                    // Modified mode writes back only the keys added or changed above, such as
-                    // defaults for missing optional keys or a refreshed title.
-                    config.Save(ConfigurationSaveMode.Modified);
+                    // Full mode writes the whole file back, with the keys added or changed above,
+                    // such as defaults for missing optional keys or a refreshed title. (Mono's
+                    // Modified mode would write an unchanged appSettings section as empty.)
+                    config.Save(ConfigurationSaveMode.Full);
 
                 }
                 catch (Exception e)

@@ -108,15 +108,30 @@ namespace ElriRex.Tests
 			thread.Start();
 		}
 
+		static readonly HashSet<Form> answered = new HashSet<Form>();
+
+		// Answers are posted, so a dialog that opens another one (a file that exists) is not
+		// waited for here.
 		static void Answer(Form form)
+		{
+			if (!answered.Add(form))
+				return;
+			form.BeginInvoke((Action)(() => Respond(form)));
+		}
+
+		static void Respond(Form form)
 		{
 			Control[] controls = form.Controls.Cast<Control>().ToArray();
 			FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
 			lock (Shown)
 				Shown.Add(text != null ? (string)text.GetValue(form) : form.Text);
+			// A broken settings file makes the program restart itself, which would restart the
+			// test runner too: stop here instead.
+			if (text != null && ((string)text.GetValue(form)).Contains("配置文件出错"))
+				Environment.FailFast("settings file broken: " + File.ReadAllText(App.Dir + "serial_tool.cfg_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".bak"));
 			if (text != null)
 			{
-				form.DialogResult = Reply;
+				form.DialogResult = Dialogs.Reply;
 				return;
 			}
 			Button ok = controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "Open" || b.Text == "OK");
@@ -153,7 +168,12 @@ namespace ElriRex.Tests
 		{
 			Dialogs.Reset();
 			if (fresh)
+			{
 				File.Delete(Dir + "serial_tool.cfg");
+				foreach (string dir in new[] { "history", "download", "script", "gain" })
+					if (Directory.Exists(Dir + dir))
+						Directory.Delete(Dir + dir, true);
+			}
 			Ui.Run(() =>
 			{
 				Form = new MainForm();
@@ -222,13 +242,21 @@ namespace ElriRex.Tests
 		}
 
 		/// <summary>
-		/// Chooses the pty in the port list and opens it with the open button's handler.
+		/// Chooses the pty from the port list's drop-down and opens it with the open button.
 		/// </summary>
 		public void Open(PtyPair pty)
 		{
-			SetText("clx_com_list", pty.Port);
+			Choose(pty.Port);
 			Click("openCloseSpbtn_Click");
 			Ui.Until(() => Text("btn_open_sp") == "关闭串口");
+		}
+
+		public void Choose(string port)
+		{
+			Ui.Until(() => Get<System.Collections.Generic.List<string>>("com_list").Contains(port));
+			Click("ComListCbxDropDown");
+			Ui.Run(() => Get<ComboBox>("clx_com_list").SelectedItem = port);
+			Click("Clx_com_listSelectedIndexChanged");
 		}
 
 		public void Dispose()
@@ -254,6 +282,8 @@ namespace ElriRex.Tests
 			int n = Interlocked.Increment(ref count);
 			Port = "/dev/ttyUSB" + n;
 			Device = "/tmp/elrirex-dev" + n;
+			File.Delete(Port);
+			File.Delete(Device);
 			socat = Process.Start(new ProcessStartInfo("socat", "pty,raw,echo=0,link=" + Port + " pty,raw,echo=0,link=" + Device) { UseShellExecute = false });
 			for (int i = 0; i < 100 && !(File.Exists(Port) && File.Exists(Device)); i++)
 				Thread.Sleep(50);
@@ -293,10 +323,13 @@ namespace ElriRex.Tests
 				output.Write(data, 0, data.Length);
 		}
 
+		/// <summary>
+		/// Stops socat as a user would unplug the adapter: it removes its links on the way out.
+		/// </summary>
 		public void Dispose()
 		{
 			if (!socat.HasExited)
-				socat.Kill();
+				Process.Start("kill", socat.Id.ToString()).WaitForExit();
 			socat.WaitForExit();
 		}
 	}

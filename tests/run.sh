@@ -6,8 +6,7 @@ dotnet build tests/ElriRex.Tests.csproj -v q -nologo
 bin=$PWD/tests/bin
 set +e
 xvfb-run -a -s "-screen 0 1920x1080x24" env LANG=zh_CN.UTF-8 MONO_IOMAP=all LD_PRELOAD=$bin/libptyioctl.so \
-  PATH=$bin/stubs-bin:$PATH mono ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe \
-  $bin/ElriRex.Tests.dll -noshadow -parallel none "$@" 2>&1 | grep -v "Gtk-WARNING\|fallback 'C' locale" | tee /tmp/elrirex-tests.log
+  PATH=$bin/stubs-bin:$PATH mono $bin/xunit.console.exe $bin/ElriRex.Tests.dll -noappdomain -parallel none "$@" 2>&1 | grep --line-buffered -v "Gtk-WARNING\|fallback 'C' locale" | tee /tmp/elrirex-tests.log
 status=${PIPESTATUS[0]}
 # The closing line CI reads: N passed, N failed
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' /tmp/elrirex-tests.log |
