@@ -15,6 +15,9 @@ namespace ElriRex
 	{
 		private SerialPort sp = new SerialPort();
 		private IView view;
+		// Held while the reader reads and while the port closes, so a read never lands on a file
+		// descriptor that the close has already handed to another port.
+		private object portLock = new object();
 
 		public IController(IView view)
 		{
@@ -34,7 +37,7 @@ namespace ElriRex
 				SerialPort port = new SerialPort(portName, int.Parse(baudRate), (Parity)Enum.Parse(typeof(Parity), parity),
 					int.Parse(dataBits), (StopBits)Enum.Parse(typeof(StopBits), stopBits));
 				port.Handshake = (Handshake)Enum.Parse(typeof(Handshake), handshake);
-				port.ReadTimeout = 100;
+				port.ReadTimeout = 10;
 				port.Open();
 				sp = port;
 				Thread reader = new Thread(() => ReadLoop(port));
@@ -54,12 +57,15 @@ namespace ElriRex
 		/// </summary>
 		public void CloseSerialPort()
 		{
-			try
+			lock (portLock)
 			{
-				sp.Close();
-			}
-			catch (Exception)
-			{
+				try
+				{
+					sp.Close();
+				}
+				catch (Exception)
+				{
+				}
 			}
 			SerialPortEventArgs args = new SerialPortEventArgs();
 			args.isOpend = false;
@@ -110,33 +116,39 @@ namespace ElriRex
 		private void ReadLoop(SerialPort port)
 		{
 			byte[] buffer = new byte[4096];
-			while (port.IsOpen)
+			while (true)
 			{
-				try
+				SerialPortEventArgs args = new SerialPortEventArgs();
+				lock (portLock)
 				{
-					int count = port.Read(buffer, 0, buffer.Length);
-					// Nothing read without a timeout: the device hung up.
-					if (count == 0)
-						throw new IOException("device went away");
-					SerialPortEventArgs args = new SerialPortEventArgs();
-					args.receivedBytes = new byte[count];
-					Array.Copy(buffer, args.receivedBytes, count);
-					view.ComReceiveDataEvent(this, args);
-				}
-				catch (TimeoutException)
-				{
-				}
-				catch (Exception)
-				{
+					if (!port.IsOpen)
+						return;
 					try
 					{
-						port.Close();
+						int count = port.Read(buffer, 0, buffer.Length);
+						// Nothing read without a timeout: the device hung up.
+						if (count == 0)
+							throw new IOException("device went away");
+						args.receivedBytes = new byte[count];
+						Array.Copy(buffer, args.receivedBytes, count);
+					}
+					catch (TimeoutException)
+					{
+						continue;
 					}
 					catch (Exception)
 					{
+						try
+						{
+							port.Close();
+						}
+						catch (Exception)
+						{
+						}
+						return;
 					}
-					return;
 				}
+				view.ComReceiveDataEvent(this, args);
 			}
 		}
 

@@ -180,6 +180,8 @@ namespace ElriRex.Tests
 				new IController(Form);
 				Form.Show();
 			});
+			// The serial timer's first tick takes every present port as plugged in.
+			Ui.Until(() => Get<string[]>("last_ArrayComPortsNames") != null);
 		}
 
 		public T Get<T>(string name)
@@ -261,6 +263,10 @@ namespace ElriRex.Tests
 
 		public void Dispose()
 		{
+			// A download thread still on its way out would Invoke on a closed form.
+			Thread download = Get<Thread>("flash_thread_1");
+			if (download != null)
+				download.Join(10000);
 			Ui.Run(() => Form.Close());
 		}
 	}

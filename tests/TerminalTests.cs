@@ -74,7 +74,6 @@ namespace ElriRex.Tests
 		{
 			using (App app = new App())
 			{
-				Thread.Sleep(500);
 				PtyPair pty = new PtyPair();
 				Ui.Until(() => app.Status == pty.Port + "已插入");
 				app.Choose(pty.Port);

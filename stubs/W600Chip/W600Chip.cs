@@ -49,6 +49,7 @@ class W600Chip
 		reader.Start();
 		Console.WriteLine("chip " + mode + " on " + args[0]);
 		DateTime lastPoll = DateTime.Now;
+		DateTime lastEsc = DateTime.MinValue;
 		while (!input.IsCompleted)
 		{
 			// While idle in download mode the loader sends 'C' every 100 ms
@@ -60,10 +61,12 @@ class W600Chip
 			byte b;
 			if (!input.TryTake(out b, 100))
 				continue;
-			if (b == 0x1B && !polling)
+			if (b == 0x1B)
 			{
-				if (mode == "w800")
+				// W800 secboot greets the first ESC of a burst
+				if (mode == "w800" && (DateTime.Now - lastEsc).TotalMilliseconds > 200)
 					Write(Encoding.ASCII.GetBytes("Secboot V0.6\r\n"));
+				lastEsc = DateTime.Now;
 				polling = true;
 			}
 			else if (b == 0x21 && polling)
