@@ -155,6 +155,30 @@ namespace ElriRex.Tests
 	}
 
 	/// <summary>
+	/// Stands before xdg-open on PATH and notes what it is asked to open.
+	/// </summary>
+	static class Opened
+	{
+		static readonly string log = App.Dir + "opened.txt";
+
+		static Opened()
+		{
+			string dir = App.Dir + "opener/";
+			Directory.CreateDirectory(dir);
+			File.WriteAllText(dir + "xdg-open", "#!/bin/sh\necho \"$@\" >> " + log + "\n");
+			Process.Start("chmod", "+x " + dir + "xdg-open").WaitForExit();
+			Environment.SetEnvironmentVariable("PATH", dir + ":" + Environment.GetEnvironmentVariable("PATH"));
+		}
+
+		public static string[] Take()
+		{
+			string[] lines = File.Exists(log) ? File.ReadAllLines(log) : new string[0];
+			File.Delete(log);
+			return lines;
+		}
+	}
+
+	/// <summary>
 	/// The program as Main starts it: MainForm and the IController that hands itself to it,
 	/// shown on the UI thread. Dispose closes the form, which saves settings and histories.
 	/// </summary>
