@@ -41,12 +41,38 @@ namespace ElriRex.Tests
 
 		public static void Run(Action action)
 		{
-			marshal.Invoke(action);
+			Run<object>(() =>
+			{
+				action();
+				return null;
+			});
 		}
 
+		// A dialog nobody answers fails the test instead of hanging the run.
 		public static T Run<T>(Func<T> func)
 		{
-			return (T)marshal.Invoke(func);
+			if (!marshal.InvokeRequired)
+				return func();
+			T result = default(T);
+			Exception error = null;
+			ManualResetEvent done = new ManualResetEvent(false);
+			marshal.BeginInvoke((Action)(() =>
+			{
+				try
+				{
+					result = func();
+				}
+				catch (Exception e)
+				{
+					error = e;
+				}
+				done.Set();
+			}));
+			if (!done.WaitOne(60000))
+				throw new TimeoutException("the UI thread did not answer in 60 s");
+			if (error != null)
+				throw error;
+			return result;
 		}
 
 		public static void Until(Func<bool> condition, int ms = 10000)
@@ -89,6 +115,8 @@ namespace ElriRex.Tests
 
 		public static void Start()
 		{
+			// Mono's file dialogs start in the desktop folder and refuse to save while it is missing.
+			Directory.CreateDirectory(Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory));
 			Thread thread = new Thread(() =>
 			{
 				while (true)
@@ -291,6 +319,10 @@ namespace ElriRex.Tests
 			Thread download = Get<Thread>("flash_thread_1");
 			if (download != null)
 				download.Join(10000);
+			// The program leaves its port open when it closes; its process would end here.
+			IController controller = Get<IController>("controller");
+			if (controller.IsOpen())
+				Ui.Run(() => controller.CloseSerialPort());
 			Ui.Run(() => Form.Close());
 		}
 	}
