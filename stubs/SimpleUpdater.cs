@@ -18,7 +18,8 @@ namespace FSLib.App.SimpleUpdater
 			using (WebClient client = new WebClient())
 				doc.LoadXml(client.DownloadString(url));
 			Version latest = new Version(doc.SelectSingleNode("/update/version").InnerText);
-			if (latest > new Version(Application.ProductVersion))
+			// The product version may carry build metadata after '+'
+			if (latest > new Version(Application.ProductVersion.Split('+', '-')[0]))
 			{
 				XmlNode page = doc.SelectSingleNode("/update/url");
 				MessageBox.Show("发现新版本 V" + latest + (page != null ? "\r\n下载地址：" + page.InnerText : ""), "软件更新");

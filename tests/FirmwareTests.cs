@@ -39,6 +39,8 @@ namespace ElriRex.Tests
 				app.Choose(pty.Port);
 			app.Click("Btn_download_flashClick");
 			Ui.Until(() => app.Text("btn_download_flash") == "下载", 30000);
+			// The caption comes back before the thread reopens the terminal port.
+			app.Get<Thread>("flash_thread_1").Join(10000);
 		}
 
 		[Fact]

@@ -4,6 +4,12 @@ set -e
 cd "$(dirname "$0")/.."
 dotnet build tests/ElriRex.Tests.csproj -v q -nologo
 bin=$PWD/tests/bin
+# The stand-in web site, serving a copy the tests may change (an earlier one is stopped)
+pkill -f "s_server -accept 443" || true
+rm -rf $bin/site && cp -r stubs/site/www $bin/site
+stubs/site/serve.sh $bin/site > /tmp/elrirex-site.log 2>&1 &
+site=$!
+sleep 2
 set +e
 xvfb-run -a -s "-screen 0 1920x1080x24" env LANG=zh_CN.UTF-8 MONO_IOMAP=all LD_PRELOAD=$bin/libptyioctl.so \
   PATH=$bin/stubs-bin:$PATH mono $bin/xunit.console.exe $bin/ElriRex.Tests.dll -noappdomain -parallel none "$@" 2>&1 | grep --line-buffered -v "Gtk-WARNING\|fallback 'C' locale" | tee /tmp/elrirex-tests.log
@@ -11,4 +17,5 @@ status=${PIPESTATUS[0]}
 # The closing line CI reads: N passed, N failed
 sed -n 's/.*Total: \([0-9]*\), Errors: \([0-9]*\), Failed: \([0-9]*\), Skipped: \([0-9]*\).*/\1 \2 \3 \4/p' /tmp/elrirex-tests.log |
   awk '{ print $1 - $2 - $3 - $4 " passed, " $2 + $3 " failed, " $4 " skipped" }'
+kill $site
 exit $status
