@@ -184,9 +184,15 @@ namespace ElriRex
 			return Hex2Bytes(hex);
 		}
 
+		/// <summary>
+		/// "XX " for each byte, as every received hex chunk ends, e.g. "41 42 0D ".
+		/// </summary>
 		public static string String2Hex(string str)
 		{
-			return Bytes2Hex(Encoding.Default.GetBytes(str));
+			StringBuilder hex = new StringBuilder();
+			foreach (byte b in Encoding.Default.GetBytes(str))
+				hex.Append(b.ToString("X2") + " ");
+			return hex.ToString();
 		}
 
 		public static string Hex2String(string hex)

@@ -197,11 +197,9 @@ namespace ElriRex
         // 脚本文件下拉
         void Cbx_script_selectDropDown(object sender, EventArgs e)
         {
-            // The current selection is kept so that reopening the list does not jump back to the
-            // first script.
-            int index = -1;
-            if (cbx_script_select.SelectedIndex >= 0)
-                index = cbx_script_select.SelectedIndex;
+            // The current selection is kept by its name so that reopening the list does not jump
+            // to another script.
+            string selected = cbx_script_select.Text;
             // The script folder is created on first use, so the list can come back empty but the
             // folder is never missing.
             if (!Directory.Exists(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "script"))
@@ -231,8 +229,8 @@ namespace ElriRex
             cbx_script_select.DropDownWidth = w * 65 / VERTRES;
             if (cbx_script_select.Items.Count > 0)
             {
-                // The restored index assumes the folder still holds at least as many scripts as
-                // before. The Items.Count check above only guarantees one.
+                // A script that is gone falls back to the first one.
+                int index = cbx_script_select.Items.IndexOf(selected);
                 cbx_script_select.SelectedIndex = index == -1 ? 0 : index;
                 tbx_list_str1.Enabled = true;
                 tbx_list_str2.Enabled = true;

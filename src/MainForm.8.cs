@@ -327,6 +327,7 @@ namespace ElriRex
                         sendDataTimeRemaining = (int)(data_to_send_bytes_in_file - sendDataTimeBeginPosition);
                     }
                     buffer1 = new byte[sendDataTimeRemaining];
+                    fileStream.Position = sendDataTimeBeginPosition;
                     // Read's return count is ignored; the whole sendDataTimeRemaining is counted
                     // as sent even if fewer bytes came back.
                     fileStream.Read(buffer1, 0, sendDataTimeRemaining);
@@ -380,8 +381,7 @@ namespace ElriRex
                     bool isSended = controller.SendDataToCom(buffer1);
 
                     // Position and count advance only on a successful send, so a failed chunk is
-                    // retried on the next pass. The stream's own position has already moved past
-                    // it, though.
+                    // read again and retried on the next pass.
                     if (isSended)
                     {
                         sendBytesCount += sendDataTimeRemaining;

@@ -82,6 +82,19 @@ namespace ElriRex.Tests
 				app.Click("Cbx_script_selectSelectionChangeCommitted");
 				Assert.Equal("AT", app.Text("tbx_list_str1"));
 				Assert.True(Ui.Run(() => app.Get<CheckBox>("cbx_hex20").Checked));
+				// The choice is kept by name when the list is filled again with a script gone
+				Dialogs.FileName = App.Dir + "script/next.txt";
+				app.Click("Btn_CreateListClick");
+				app.Click("Cbx_script_selectDropDown");
+				Ui.Run(() => app.Get<ComboBox>("cbx_script_select").SelectedIndex = 1);
+				string chosen = app.Text("cbx_script_select"), other = chosen == "boot" ? "next" : "boot";
+				File.Delete(App.Dir + "script/" + other + ".txt");
+				app.Click("Cbx_script_selectDropDown");
+				Assert.Equal(chosen, app.Text("cbx_script_select"));
+				Slot(app, 1, "ATE0");
+				app.Click("Btn_WriteListClick");
+				Assert.Equal("1|0|ATE0", File.ReadAllLines(App.Dir + "script/" + chosen + ".txt")[0]);
+				Assert.False(File.Exists(App.Dir + "script/" + other + ".txt"));
 			}
 		}
 

@@ -155,7 +155,10 @@ namespace ElriRex.Tests
 				app.Check("cbx_rec_hex", false);
 				Assert.Equal("AB\r", app.Received);
 				app.Check("cbx_rec_hex", true);
-				Assert.Equal("41 42 0D", app.Received);
+				pty.Write(Encoding.ASCII.GetBytes("Chi"));
+				Ui.Until(() => app.Received == "41 42 0D 43 68 69 ");
+				app.Check("cbx_rec_hex", false);
+				Assert.Equal("AB\rChi", app.Received);
 			}
 		}
 
@@ -285,6 +288,15 @@ namespace ElriRex.Tests
 				Ui.Until(() => pty.Arrived.Length == data.Length);
 				Assert.Equal(data, pty.Arrived);
 				Assert.Equal("Sent: 2500", Ui.Run(() => app.Get<ToolStripStatusLabel>("lbl_send_count").Text));
+				// Chunks that fail while the port is closed go out once it opens
+				app.Click("openCloseSpbtn_Click");
+				byte[] more = Enumerable.Range(0, 5123).Select(i => (byte)(i * 7)).ToArray();
+				File.WriteAllBytes(Dialogs.FileName, more);
+				app.Check("cbx_send_file", true);
+				Thread.Sleep(500);
+				app.Open(pty);
+				Ui.Until(() => !app.Get<CheckBox>("cbx_send_file").Checked, 20000);
+				Assert.Equal(data.Concat(more), pty.Arrived);
 			}
 		}
 
