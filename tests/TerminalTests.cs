@@ -188,16 +188,16 @@ namespace ElriRex.Tests
 			{
 				app.Open(pty);
 				app.Check("cbx_add_new_line", true);
-				app.SetText("tbx_send_msg", "hi");
+				app.SetText("tbx_send_msg", "你好");
 				app.Click("sendbtn_Click");
 				app.Check("cbx_send_hex", true);
 				app.SetText("tbx_send_msg", "4142");
 				app.Click("sendbtn_Click");
-				Ui.Until(() => Encoding.ASCII.GetString(pty.Arrived) == "hi\r\nAB");
+				Ui.Until(() => IController.Bytes2Hex(pty.Arrived) == "E4 BD A0 E5 A5 BD 0D 0A 41 42");
 				Assert.Equal("Send OK !", app.Status);
 				Assert.Equal("41 42 ", app.Text("tbx_send_msg"));
 				Assert.Equal("Sent: 6", Ui.Run(() => app.Get<ToolStripStatusLabel>("lbl_send_count").Text));
-				Assert.Equal(new[] { "hi", "41 42 " }, Ui.Run(() => app.Get<ListBox>("lbx_SendHistory").Items.Cast<string>().ToArray()));
+				Assert.Equal(new[] { "你好", "41 42 " }, Ui.Run(() => app.Get<ListBox>("lbx_SendHistory").Items.Cast<string>().ToArray()));
 			}
 		}
 

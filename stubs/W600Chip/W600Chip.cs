@@ -3,7 +3,8 @@
  * end of a socat pty pair as a file and answers as W600 ROM, W600 secboot or W800 secboot: 'C'
  * polls after ESC (and the W800 greeting), the 0x21 command frames with their CRC checked ('R'
  * on a bad one), MAC and gain kept in memory, erase, 0x3F (W600 secboot becomes ROM), the baud
- * command, and an XMODEM-1K receiver that writes what it received to the output file.
+ * command, and an XMODEM-1K receiver that writes what it received to the output file and, when
+ * no whole block comes for 3 s (a cancelled transfer), gives up and polls again.
  *
  * Usage: mono W600Chip.exe DEVICE w600rom|w600secboot|w800 OUTFILE
  */
@@ -72,7 +73,16 @@ class W600Chip
 			else if (b == 0x21 && polling)
 				Command();
 			else if (b == 0x02 && polling)
-				Receive(args[2]);
+			{
+				try
+				{
+					Receive(args[2]);
+				}
+				catch (TimeoutException)
+				{
+					Console.WriteLine("no block for 3 s, polling again");
+				}
+			}
 		}
 		return 0;
 	}
@@ -80,6 +90,16 @@ class W600Chip
 	static byte Take()
 	{
 		return input.Take();
+	}
+
+	// The next byte, unless 3 s have passed since the receiver's last answer
+	static byte Take(DateTime since)
+	{
+		byte b;
+		int left = 3000 - (int)(DateTime.Now - since).TotalMilliseconds;
+		if (left <= 0 || !input.TryTake(out b, left))
+			throw new TimeoutException();
+		return b;
 	}
 
 	static void Write(params byte[] data)
@@ -165,6 +185,7 @@ class W600Chip
 		List<byte> data = new List<byte>();
 		int expected = 1;
 		byte b = 0x02;
+		DateTime since = DateTime.Now;
 		while (true)
 		{
 			if (b == 0x04)
@@ -174,12 +195,12 @@ class W600Chip
 			}
 			if (b != 0x02)
 			{
-				b = Take();
+				b = Take(since);
 				continue;
 			}
 			byte[] block = new byte[1028];
 			for (int i = 0; i < block.Length; i++)
-				block[i] = Take();
+				block[i] = Take(since);
 			ushort crc = Crc16(block, 2, 1024, 0);
 			if (block[0] + block[1] != 255 || (block[1026] << 8 | block[1027]) != crc)
 				Write(0x15);
@@ -197,7 +218,8 @@ class W600Chip
 				expected++;
 				Write(0x06);
 			}
-			b = Take();
+			since = DateTime.Now;
+			b = Take(since);
 		}
 		File.WriteAllBytes(outfile, data.ToArray());
 		Console.WriteLine("received " + data.Count + " bytes into " + outfile);
