@@ -1,10 +1,11 @@
 /*
  * Stand-in for a W600/W800 chip in UART download mode, not a rebuild of it. It opens the device
  * end of a socat pty pair as a file and answers as W600 ROM, W600 secboot or W800 secboot: 'C'
- * polls after ESC (and the W800 greeting), the 0x21 command frames with their CRC checked ('R'
- * on a bad one), MAC and gain kept in memory, erase, 0x3F (W600 secboot becomes ROM), the baud
- * command, and an XMODEM-1K receiver that writes what it received to the output file and, when
- * no whole block comes for 3 s (a cancelled transfer), gives up and polls again.
+ * polls after ESC (and the W800 greeting on the first ESC of a burst; a command frame ends the
+ * burst), the 0x21 command frames with their CRC checked ('R' on a bad one), MAC and gain kept
+ * in memory, erase, 0x3F (W600 secboot becomes ROM), the baud command, and an XMODEM-1K
+ * receiver that writes what it received to the output file and, when no whole block comes for
+ * 3 s (a cancelled transfer), gives up and polls again.
  *
  * Usage: mono W600Chip.exe DEVICE w600rom|w600secboot|w800 OUTFILE
  */
@@ -71,7 +72,10 @@ class W600Chip
 				polling = true;
 			}
 			else if (b == 0x21 && polling)
+			{
 				Command();
+				lastEsc = DateTime.MinValue;
+			}
 			else if (b == 0x02 && polling)
 			{
 				try
