@@ -470,10 +470,18 @@ namespace ElriRex
 		{
 			if(cbx_auto_send.Checked)
 			{
+				// The key filter allows only digits and Backspace, but the box can still be left
+				// empty or hold 0: the box is then unticked again and nothing starts.
+				int interval = 0;
+				int.TryParse(tbx_send_interval_time.Text, out interval);
+				if(interval <= 0)
+				{
+					MessageBox.Show("发送间隔不能为空！");
+					cbx_auto_send.Checked=false;
+					return;
+				}
 				autoSendtimer.Enabled=true;
-				// int.Parse throws on an empty box. The key filter allows only digits and
-				// Backspace, but the box can still be left empty.
-				autoSendtimer.Interval=int.Parse(tbx_send_interval_time.Text);
+				autoSendtimer.Interval=interval;
 				autoSendtimer.Start();
 				tbx_send_interval_time.Enabled=false;
 				tbx_send_msg.ReadOnly=true;
@@ -578,11 +586,10 @@ namespace ElriRex
         	string res=null;
         	foreach(string dev_info in dev_array)
         	{
-        		if(dev_info.IndexOf(port_name)!=-1)
+        		if(dev_info.IndexOf("("+port_name+")")!=-1)
         		{
         			// Builds the text as "COM3 (device name)" by taking the " (COM3)" suffix out
-        			// of the device name. IndexOf is a substring test, so "COM1" also matches
-        			// "COM10".
+        			// of the device name. The brackets keep "COM1" from matching "COM10".
         			res=port_name+" ("+ dev_info.Replace(" ("+port_name+")","")+")";
         			break;
         		}
@@ -649,8 +656,8 @@ namespace ElriRex
 			{
 				case "1":
 					tbx_send_msg.Text=tbx_list_str1.Text;
-					// Changing cbx_send_hex can fire its CheckedChanged handler, which converts
-					// the text that was just loaded.
+					// cbx_send_hex has no CheckedChanged handler, so the text just loaded is sent
+					// as it stands, in the slot's own mode.
 					cbx_send_hex.Checked=cbx_hex1.Checked;
 				break;
 				case "2":
@@ -771,8 +778,9 @@ namespace ElriRex
 					}
 					
 					//bin 格式
-					FileStream fs2=new FileStream(sfd.FileName,FileMode.Create); 
+					// Decoded before the file is created, so text that is not hex leaves no file open.
 					byte[] data=IController.FromHex(tbx_receive.Text);
+					FileStream fs2=new FileStream(sfd.FileName,FileMode.Create); 
 					fs2.Write(data,0,data.Length);  
 					fs2.Flush();  
 					fs2.Close();  

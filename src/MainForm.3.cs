@@ -441,10 +441,8 @@ namespace ElriRex {
 							continue;
 						}
 						string[] line_subs = line.Split('|');
-						// A line with exactly two fields passes this check, but line_subs[2] then
-						// throws, and the catch below abandons the rest of the file. Slots already
-						// filled by earlier lines keep their new values.
-						if (line_subs.Length < 2) {
+						// A line with fewer than three fields is skipped like a short one.
+						if (line_subs.Length < 3) {
 							continue;
 						}
 						// Fields are slot number, hex flag ("1" means hex, anything else text) and

@@ -32,7 +32,7 @@ namespace ElriRex
                 {
                     // A lost port is closed only on the third tick in a row that finds it shut.
                     // This rides out a brief drop without tearing down the session. The counter is
-                    // cleared only when it fires.
+                    // cleared when it fires or when a tick finds the port open.
                     serial_check_time++;
                     if (serial_check_time <= 2) return;
                     else serial_check_time = 0;
@@ -46,6 +46,7 @@ namespace ElriRex
                     this.TopMost = false;
                     tbx_receive.AppendText("\r\n 串口操作被中断！请检查连接！\r\n");
                 }
+                else serial_check_time = 0;
             }
             else
             {
@@ -505,8 +506,8 @@ namespace ElriRex
                 btn_open_sp.Invoke((MethodInvoker)(() =>
                 {
                     // The port is reopened only if it was open before flashing or the user asked
-                    // for it. The test matches only the Chinese caption.
-                    if (is_need_open_sp && btn_open_sp.Text == "打开串口")
+                    // for it.
+                    if (is_need_open_sp && (btn_open_sp.Text == "打开串口" || btn_open_sp.Text == "Open Serial"))
                     {
                         openCloseSpbtn_Click(null, null);
                     }
@@ -542,7 +543,7 @@ namespace ElriRex
             {
                 btn_open_sp.Invoke((MethodInvoker)(() =>
                 {
-                    if (btn_open_sp.Text == "打开串口")
+                    if (btn_open_sp.Text == "打开串口" || btn_open_sp.Text == "Open Serial")
                     {
                         openCloseSpbtn_Click(null, null);
                     }
@@ -562,9 +563,10 @@ namespace ElriRex
             byte[] gain = new byte[84];
             if (File.Exists(filepath))
             {
+                FileStream fs = null;
                 try
                 {
-                    FileStream fs = new FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                    fs = new FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     StreamReader sr = new StreamReader(fs);
                     sr.BaseStream.Seek(0, SeekOrigin.Begin);
                     string str = "";
@@ -586,8 +588,6 @@ namespace ElriRex
                             }
                         }
                     }
-                    // On an exception these Close calls are skipped and the file stays open until
-                    // the streams are collected.
                     sr.Close();
                     fs.Close();
                 }
@@ -598,6 +598,12 @@ namespace ElriRex
                     {
                         tbx_receive.AppendText("\r\n数据格式错误，请检查文件\r\n");
                     }));
+                }
+                finally
+                {
+                    // Also closed when parsing threw, so the file is not left open.
+                    if (fs != null)
+                        fs.Close();
                 }
             }
             return gain;
@@ -616,9 +622,10 @@ namespace ElriRex
             mac[1] = "";
             if (File.Exists(filepath))
             {
+                FileStream fs = null;
                 try
                 {
-                    FileStream fs = new FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
+                    fs = new FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     StreamReader sr = new StreamReader(fs);
                     sr.BaseStream.Seek(0, SeekOrigin.Begin);
                     string str = "";
@@ -660,6 +667,12 @@ namespace ElriRex
                     {
                         tbx_receive.AppendText("\r\n数据格式错误，请检查文件\r\n");
                     }));
+                }
+                finally
+                {
+                    // Also closed when parsing threw, so the file is not left open.
+                    if (fs != null)
+                        fs.Close();
                 }
             }
             return mac;
@@ -747,7 +760,7 @@ namespace ElriRex
                 }
 
                 // 当串口打开状态，需要关闭
-                if (btn_open_sp.Text == "关闭串口")
+                if (btn_open_sp.Text == "关闭串口" || btn_open_sp.Text == "Close Serial")
                 {
                     is_need_open_sp = true;
                     // is_real_close set to false marks this close as a temporary one made for
@@ -855,8 +868,8 @@ namespace ElriRex
             else
             {
                 if (lbx_DownloadHistory.SelectedIndex < 0) return;
-                // A new ToolTip is created on every selection change.
-                ToolTip t = new ToolTip();
+                // The form's own ToolTip shows the path, so none is created per selection.
+                ToolTip t = toolTip1;
                 t.SetToolTip(lbx_DownloadHistory, lbx_DownloadHistory.SelectedItem.ToString());
                 tbx_firmware_path.Text = lbx_DownloadHistory.SelectedItem.ToString();
             }

@@ -80,7 +80,9 @@ namespace ElriRex
 			}
 			if (cbx_module_type.Items.Count > 0) {
 				cbx_module_type.SelectedIndex = 0;
-			} else {
+			}
+			// "Unknown" alone means the folder holds no gain file; it stays selectable.
+			if (cbx_module_type.Items.Count == 1) {
 				tbx_receive.AppendText("Not found a gain file!\r\n");
 			}			
 		}
@@ -301,10 +303,17 @@ namespace ElriRex
 					return;
 				}
 					byte[] template = ReadFile(AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "template.dll");
+				// ReadFile gives an empty array for a missing or unreadable template.
+				if (template.Length == 0) {
+					MessageBox.Show("找不到 template.dll ！","错误");
+					return;
+				}
 				// Each region written below is skipped over in the template, so the output is as
 				// long as the template. The template must be longer than FIRMWARE_ADDR + 16 + the
-				// payload length, or the last count is negative and Write throws.
+				// payload length, or the last count is negative and Write throws; the file is
+				// closed all the same.
 				FileStream fs = new FileStream(sfd.FileName, FileMode.Create);
+				try {
 				fs.Write(template, 0, GAIN_ADDR);
 				fs.Write(filter, 0, 84);
 				fs.Write(template, GAIN_ADDR+84, TITLE_ADDR-GAIN_ADDR-84);
@@ -328,7 +337,9 @@ namespace ElriRex
                 fs.Write(template, FIRMWARE_ADDR + 0x10 + bytes.Length, template.Length - FIRMWARE_ADDR- 0x10 - bytes.Length);
 
 				fs.Flush();
-				fs.Close();
+				} finally {
+					fs.Close();
+				}
 				if (MessageBox.Show("您的专属下载工具已生成！\r\n是否立即查看？", "提示", MessageBoxButtons.YesNo) == DialogResult.Yes) {
 					System.Diagnostics.Process.Start("Explorer", "/select,"+sfd.FileName);
 				}

@@ -481,10 +481,10 @@ namespace ElriRex
                     // string makes Convert.ToInt16 throw and falls to the outer catch.
                     // Out-of-range numbers fall back to a default index.
                     int baud_rate = Convert.ToInt16(super_rate);
-                    // Only indexes 0 to 6 are accepted from the file. Anything else selects index
-                    // 6, which is 115200 in the list built by InitializeCOMCombox. The default
-                    // file stores "4", which is 57600.
-                    if(baud_rate>=0 && baud_rate <=6)
+                    // Any index of the list built by InitializeCOMCombox is accepted from the file.
+                    // Anything else selects index 6, which is 115200. The default file stores "4",
+                    // which is 57600.
+                    if(baud_rate>=0 && baud_rate < clx_baud_rate.Items.Count)
                         clx_baud_rate.SelectedIndex = baud_rate;
                     else
                         clx_baud_rate.SelectedIndex = 6;
@@ -752,9 +752,9 @@ namespace ElriRex
             {
                 // The open-result event can arrive on a non-UI thread. Invoke re-runs this method
                 // on the UI thread and waits for it, so the else branch below always runs on the
-                // UI thread.
+                // UI thread, and so does the button change after it.
                 this.Invoke(new Action<object, SerialPortEventArgs>(this.OpenComEvent), sender, e);
-                this.btn_open_sp.Enabled = true;
+                this.Invoke((MethodInvoker)(() => this.btn_open_sp.Enabled = true));
             }
             else
             {

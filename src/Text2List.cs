@@ -30,10 +30,10 @@ namespace ElriRex
 		}
 		
 		/// <summary>
-		/// With the default OpenOrCreate the file is not truncated, so any old bytes past the newly
-		/// written text remain.
+		/// With the default Create an existing file is truncated first, so no old line remains
+		/// past the newly written text.
 		/// </summary>
-		public void WriteListToTextFile(List<string> list, string txtFile, FileMode mode = FileMode.OpenOrCreate)
+		public void WriteListToTextFile(List<string> list, string txtFile, FileMode mode = FileMode.Create)
 		{
 			FileStream fileStream = new FileStream(txtFile, mode, FileAccess.Write);
 			StreamWriter streamWriter = new StreamWriter(fileStream);

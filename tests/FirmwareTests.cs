@@ -57,6 +57,14 @@ namespace ElriRex.Tests
 				Assert.Equal(File.ReadAllBytes(img), File.ReadAllBytes(chip.Output).Take(5000));
 				Ui.Until(() => app.Text("btn_open_sp") == "关闭串口");
 				Assert.Contains(img, Ui.Run(() => app.Get<ListBox>("lbx_DownloadHistory").Items.Cast<string>()));
+				// The same with the English captions
+				app.Click("openCloseSpbtn_Click");
+				app.SetText("btn_open_sp", "Open Serial");
+				app.Click("openCloseSpbtn_Click");
+				Ui.Until(() => app.Text("btn_open_sp") == "Close Serial");
+				Download(app, pty, img);
+				Shows(app, "End Load.*End Load");
+				Ui.Until(() => app.Text("btn_open_sp") == "Close Serial" && app.Get<IController>("controller").IsOpen());
 			}
 		}
 

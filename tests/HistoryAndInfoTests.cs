@@ -107,6 +107,9 @@ namespace ElriRex.Tests
 			Text2List t2l = new Text2List();
 			t2l.WriteListToTextFile(new List<string> { "a", "中文" }, file, FileMode.Create);
 			Assert.Equal(new List<string> { "a", "中文" }, t2l.ReadTextFileToList(file));
+			// A shorter list written over it with the default mode leaves no old line behind
+			t2l.WriteListToTextFile(new List<string> { "b" }, file);
+			Assert.Equal(new List<string> { "b" }, t2l.ReadTextFileToList(file));
 			Assert.Empty(t2l.ClearTextFile(file));
 			Assert.Empty(t2l.ReadTextFileToList(file));
 		}

@@ -38,14 +38,14 @@ namespace ElriRex.Tests
 				Assert.True(File.Exists(cfg));
 				app.Check("cbx_add_new_line", true);
 				app.SetText("tbx_send_interval_time", "250");
-				Ui.Run(() => app.Get<ComboBox>("clx_baud_rate").SelectedIndex = 2);
+				Ui.Run(() => app.Get<ComboBox>("clx_baud_rate").SelectedIndex = 8);
 				Ui.Run(() => app.Get<TextBox>("tbx_receive").BackColor = System.Drawing.Color.Navy);
 			}
 			using (App app = new App(false))
 			{
 				Assert.True(Ui.Run(() => app.Get<CheckBox>("cbx_add_new_line").Checked));
 				Assert.Equal("250", app.Text("tbx_send_interval_time"));
-				Assert.Equal(2, Ui.Run(() => app.Get<ComboBox>("clx_baud_rate").SelectedIndex));
+				Assert.Equal(8, Ui.Run(() => app.Get<ComboBox>("clx_baud_rate").SelectedIndex));
 				Assert.Equal(System.Drawing.Color.Navy.ToArgb(), Ui.Run(() => app.Get<TextBox>("tbx_receive").BackColor.ToArgb()));
 			}
 			File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("key=\"show_product_info\" value=\"1\"", "key=\"show_product_info\" value=\"0\""));
@@ -233,6 +233,13 @@ namespace ElriRex.Tests
 				app.Check("cbx_auto_send", false);
 				int sent = pty.Arrived.Length;
 				Thread.Sleep(400);
+				Assert.Equal(sent, pty.Arrived.Length);
+				// An empty interval unticks the box again and sends nothing
+				app.SetText("tbx_send_interval_time", "");
+				app.Check("cbx_auto_send", true);
+				Assert.False(Ui.Run(() => app.Get<CheckBox>("cbx_auto_send").Checked));
+				Assert.True(Ui.Run(() => app.Get<Button>("btn_send_msg").Enabled));
+				Assert.True(Dialogs.Saw("发送间隔不能为空！"));
 				Assert.Equal(sent, pty.Arrived.Length);
 			}
 		}
