@@ -530,7 +530,7 @@ namespace ElriRex
 			this.btn_hide_panel.Name = "btn_hide_panel";
 			this.toolTip1.SetToolTip(this.btn_hide_panel, resources.GetString("btn_hide_panel.ToolTip"));
 			this.btn_hide_panel.UseVisualStyleBackColor = true;
-			this.btn_hide_panel.Click += new System.EventHandler(this.Button2Click);
+			this.btn_hide_panel.Click += new System.EventHandler(this.Btn_hide_panelClick);
 			// 
 			// btn_save_receive
 			// 

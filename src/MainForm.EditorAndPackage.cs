@@ -259,12 +259,12 @@ namespace ElriRex
 		void Btn_download_packageClick(object sender, EventArgs e)
 		{
 			byte[] filter = new byte[]{0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8,0xf8};
-			string DirectoryName = tbx_firmware_path.Text;
-			if (!File.Exists(DirectoryName)) {
+			string firmware_path = tbx_firmware_path.Text;
+			if (!File.Exists(firmware_path)) {
 				tbx_receive.AppendText("Error Firmware Path !\r\n");
 				return;
 			}
-			if (Path.GetExtension(DirectoryName).ToLower() != ".fls") {
+			if (Path.GetExtension(firmware_path).ToLower() != ".fls") {
 				tbx_receive.AppendText("打包工具当前仅支持fls文件 !\r\n");
 				return;
 			}
@@ -278,7 +278,7 @@ namespace ElriRex
 				// the result are written.
 				filter = read2gain(gainfile);
 			}
-			long fileSize = new FileInfo(DirectoryName).Length;
+			long fileSize = new FileInfo(firmware_path).Length;
 			// The limit is on raw bytes; at 1024000 the Base64 payload is 4*341334 = 1365336
 			// bytes.
 			if (fileSize > 1024000) {
@@ -286,7 +286,7 @@ namespace ElriRex
 				return;
 			}
 			byte[] img = null;
-			img=ReadImageFile(DirectoryName);
+			img=ReadImageFile(firmware_path);
 			byte[] bytes = byte_base64(img);
 
 			SaveFileDialog sfd = new SaveFileDialog();
@@ -394,19 +394,19 @@ namespace ElriRex
 				ofd.Multiselect = false;
                 ofd.Filter = "所有文件|*.*";
 				if (ofd.ShowDialog() == DialogResult.OK) {
-					// dr carries a reference to this form, a 1024-byte buffer and the open stream
-					// to the thread entry dr.ds.
-					send_file_thread_recs dr = new send_file_thread_recs();
-					dr.dr = this;
-					dr.num = 0L;
-					dr.num2 = 0;
-					dr.num3 = 0;
-					dr.array = new byte[1024];
-					dr.fileStream = null;
+					// recs carries a reference to this form, a 1024-byte buffer and the open stream
+					// to the thread entry recs.run.
+					send_file_thread_recs recs = new send_file_thread_recs();
+					recs.form = this;
+					recs.file_length = 0L;
+					recs.num2 = 0;
+					recs.num3 = 0;
+					recs.array = new byte[1024];
+					recs.fileStream = null;
 
                     try
                     {
-                        dr.fileStream = new System.IO.FileStream(ofd.FileName, System.IO.FileMode.Open);
+                        recs.fileStream = new System.IO.FileStream(ofd.FileName, System.IO.FileMode.Open);
                     }
                     catch
                     {
@@ -426,8 +426,8 @@ namespace ElriRex
 						// one starts.
 						send_file_thread.Abort();
 					}
-					dr.num = dr.fileStream.Length;
-					send_file_thread = new Thread(new ParameterizedThreadStart(dr.ds));
+					recs.file_length = recs.fileStream.Length;
+					send_file_thread = new Thread(new ParameterizedThreadStart(recs.run));
 					send_file_thread.Start();
 				}
 				else
@@ -738,14 +738,14 @@ namespace ElriRex
 		void Cbx_check_download_fileCheckedChanged(object sender, EventArgs e)
 		{
 			if (cbx_check_download_file.Checked) {
-				string DirectoryName = tbx_firmware_path.Text;
-				if (!File.Exists(DirectoryName)) {
+				string firmware_path = tbx_firmware_path.Text;
+				if (!File.Exists(firmware_path)) {
 					cbx_check_download_file.Checked = false;
 					return;
 				}
 				
-				string PathName = Path.GetDirectoryName(DirectoryName);
-                string FilterName = Path.GetFileName(DirectoryName);
+				string PathName = Path.GetDirectoryName(firmware_path);
+                string FilterName = Path.GetFileName(firmware_path);
 			}
 			else
 			{

@@ -450,14 +450,14 @@ namespace ElriRex {
 						// "3|1|41 54" fills slot 3 with hex payload "41 54". Split is on every
 						// '|', so a payload containing '|' loads only its part before the next
 						// '|'.
-						string Ix = line_subs[0];
+						string slot = line_subs[0];
 						bool hex = line_subs[1] == "1" ? true : false;
 						string str = line_subs[2];
 
 						// Slot numbers outside "1" to "20" fall through to default and are
 						// ignored, as are duplicates beyond the last one read, since each later
 						// line overwrites the same controls.
-						switch (Ix) {
+						switch (slot) {
 							case "1":
 								this.cbx_hex1.Checked = hex;
 								this.tbx_list_str1.Text = str;

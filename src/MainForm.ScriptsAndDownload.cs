@@ -789,7 +789,7 @@ namespace ElriRex
                 {
                     MyThreadParams1 th1 = new MyThreadParams1();
                     th1.mtp = tmp;
-                    th1.mv = this;
+                    th1.form = this;
                     th1.download_rate = clx_dl_baud_rate.SelectedIndex; // 下载波特率选择
                     th1.is_erase_flash = cbx_erase_flash.Checked;
                     th1.startLoadDT = DateTime.Now;

@@ -119,10 +119,10 @@ namespace ElriRex
 
 					if (!cbx_rec_hex.Checked)
 					{
-						string valallString = System.Text.Encoding.Default.GetString(e.receivedBytes);
+						string allString = System.Text.Encoding.Default.GetString(e.receivedBytes);
 						// Embedded \0 characters would visibly cut the text short in the receive
 						// box, so they are dropped before display.
-						string validString=valallString.Replace("\0", "");//因为字符串中可能带有\0，显示出来会有明显截断，把\0字符过滤掉
+						string validString=allString.Replace("\0", "");//因为字符串中可能带有\0，显示出来会有明显截断，把\0字符过滤掉
 						// Normalises line endings. Existing \r\n is folded to \n first so that the
 						// second replace does not turn it into \r\r\n; "a\r\nb\nc" becomes
 						// "a\r\nb\r\nc".
@@ -515,7 +515,7 @@ namespace ElriRex
 			}
 		}
 		
-		void Button2Click(object sender, EventArgs e)
+		void Btn_hide_panelClick(object sender, EventArgs e)
 		{
 			if(tabControl1.Visible)
 			{
@@ -631,16 +631,16 @@ namespace ElriRex
 		/// </summary>
 		void Clx_com_listSelectedIndexChanged(object sender, EventArgs e)
 		{
-			string al = clx_com_list.Text;
-			if(al=="")
+			string com_text = clx_com_list.Text;
+			if(com_text=="")
 				return ;
-			int index = al.IndexOf(" (");
+			int index = com_text.IndexOf(" (");
 			if(index==-1)
 				return ;
-			string sss = al.Substring(0, index);
+			string port_name = com_text.Substring(0, index);
 			clx_com_list.Items.Clear();
-			clx_com_list.Items.Add(sss);
-			clx_com_list.Text=sss;
+			clx_com_list.Items.Add(port_name);
+			clx_com_list.Text=port_name;
 		}
 		/// <summary>
 		/// Each list button's Tag, from "1" to "20", selects its text box and hex flag. If the port

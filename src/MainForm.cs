@@ -497,17 +497,17 @@ namespace ElriRex
                         clx_data_bits.SelectedIndex = 1;
 
                     // This value is the stop-bit index: 0 One, 1 OnePointFive, 2 Two.
-                    int data_par = Convert.ToInt16(super_stopbit);
-                    if (data_par >= 0 && data_par <= 2)
-                        cbx_stop_bits.SelectedIndex = data_par;
+                    int data_stop = Convert.ToInt16(super_stopbit);
+                    if (data_stop >= 0 && data_stop <= 2)
+                        cbx_stop_bits.SelectedIndex = data_stop;
                     else
                         cbx_stop_bits.SelectedIndex = 0;
 
                     // This value is the parity index, 0 to 4, in the order None, Even, Mark, Odd,
                     // Space.
-                    int data_stop = Convert.ToInt16(super_parity);
-                    if (data_stop >= 0 && data_stop <= 4)
-                        clx_parity.SelectedIndex = data_stop;
+                    int data_par = Convert.ToInt16(super_parity);
+                    if (data_par >= 0 && data_par <= 4)
+                        clx_parity.SelectedIndex = data_par;
                     else
                         clx_parity.SelectedIndex = 0;
 
@@ -525,7 +525,7 @@ namespace ElriRex
                     // not use either.
                     if (super_panel_open == "0")
                     {
-                        this.Button2Click(null, null);
+                        this.Btn_hide_panelClick(null, null);
                     }
 
                     // Keys added after the first file layout are read one at a time. A missing one

@@ -59,11 +59,11 @@ namespace ElriRex.Tests
 			using (App app = new App())
 			{
 				int width = Ui.Run(() => app.Get<GroupBox>("gbx_receive").Width);
-				app.Click("Button2Click");
+				app.Click("Btn_hide_panelClick");
 				Assert.False(Ui.Run(() => app.Get<TabControl>("tabControl1").Visible));
 				Assert.Equal("扩展面板", app.Text("btn_hide_panel"));
 				Assert.True(Ui.Run(() => app.Get<GroupBox>("gbx_receive").Width) > width);
-				app.Click("Button2Click");
+				app.Click("Btn_hide_panelClick");
 				Assert.Equal("隐藏面板", app.Text("btn_hide_panel"));
 				Assert.True(Ui.Run(() => app.Get<TabControl>("tabControl1").Visible));
 			}
