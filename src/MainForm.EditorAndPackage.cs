@@ -285,8 +285,7 @@ namespace ElriRex
 				tbx_receive.AppendText("固件大小超出范围！");
 				return;
 			}
-			byte[] img = null;
-			img=ReadImageFile(firmware_path);
+			byte[] img=ReadImageFile(firmware_path);
 			byte[] bytes = byte_base64(img);
 
 			SaveFileDialog sfd = new SaveFileDialog();
@@ -323,7 +322,6 @@ namespace ElriRex
 			    fileName.CopyTo(title,0);
 				fs.Write(title,0,100);
 				fs.Write(template, TITLE_ADDR+100, FIRMWARE_ADDR- TITLE_ADDR -100);
-				byte[] imgbyte;
 				byte[] imghead = new byte[] {0xf3,0x5d,0x49,0xd7,0xba,0x00,0x00,0x00,0x00,0xf3,0xf3,0xf3,0xf3,0xf3,0xf3,0xf3};
 					// Stores the Base64 length big-endian in header bytes 5 to 8; a length of
 					// 0x0001A2B4 gives 00 01 A2 B4.
@@ -331,8 +329,7 @@ namespace ElriRex
 			        imghead[6] = (byte)((bytes.LongLength >> 16) & 0xFF);
 			        imghead[7] = (byte)((bytes.LongLength >> 8) & 0xFF);
 			        imghead[8] = (byte)((bytes.LongLength) & 0xFF);//将图片大小填入包头
-					imgbyte = imghead;
-					fs.Write(imgbyte, 0, 0x10);
+					fs.Write(imghead, 0, 0x10);
 				fs.Write(bytes, 0, bytes.Length);
                 fs.Write(template, FIRMWARE_ADDR + 0x10 + bytes.Length, template.Length - FIRMWARE_ADDR- 0x10 - bytes.Length);
 

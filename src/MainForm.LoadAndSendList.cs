@@ -317,7 +317,6 @@ namespace ElriRex {
 					}
 					OnlineRes res = null;
 					for (int i = 0; i < jarr.Count; i++) {
-						res = new OnlineRes();
 						JObject result1 = JObject.Parse(jarr[i].ToString());
 						// Each array element is deserialized on its own. A malformed element lands
 						// in the outer catch, which shows the message and stops, keeping the
@@ -383,7 +382,6 @@ namespace ElriRex {
 		void Btn_CreateListClick(object sender, EventArgs e) {
 			SaveFileDialog saveFileDialog1 = new SaveFileDialog();
 			saveFileDialog1.Filter = "txt文件|*.txt|所有文件|*.*";
-			DateTime d = DateTime.Now;
 			saveFileDialog1.InitialDirectory = AppDomain.CurrentDomain.SetupInformation.ApplicationBase + "script" + "\\";
 			saveFileDialog1.AddExtension = true;
 			saveFileDialog1.Title = "创建新的脚本";
@@ -451,7 +449,7 @@ namespace ElriRex {
 						// '|', so a payload containing '|' loads only its part before the next
 						// '|'.
 						string slot = line_subs[0];
-						bool hex = line_subs[1] == "1" ? true : false;
+						bool hex = line_subs[1] == "1";
 						string str = line_subs[2];
 
 						// Slot numbers outside "1" to "20" fall through to default and are

@@ -81,14 +81,14 @@ namespace ElriRex
                         // only the last one stays visible, and removals overwrite additions.
                         foreach (string p in added)
                         {
-                            lbl_status.Text = p.ToString() + "已插入";
+                            lbl_status.Text = p + "已插入";
                         }
                     }
                     if (removed.Count() > 0)
                     {
                         foreach (string p in removed)
                         {
-                            lbl_status.Text = p.ToString() + "已拔出";
+                            lbl_status.Text = p + "已拔出";
                         }
                     }
                 }
@@ -226,8 +226,8 @@ namespace ElriRex
                 }
             }
 
-            // Integer division. The width scales with w and shrinks as VERTRES grows.
-            cbx_script_select.DropDownWidth = w * 65 / VERTRES;
+            // Integer division: 6.5 pixels per byte of the longest name.
+            cbx_script_select.DropDownWidth = w * 65 / 10;
             if (cbx_script_select.Items.Count > 0)
             {
                 // A script that is gone falls back to the first one.
@@ -292,7 +292,7 @@ namespace ElriRex
                         string[] mid = one_line.Split(new char[] { '|' });
                         if (mid.Length < 3)
                             continue;
-                        bool ishex = mid[1] == "1" ? true : false;
+                        bool ishex = mid[1] == "1";
                         // Only the third field is taken, so any text after a further '|' in the
                         // value is dropped.
                         string val = mid[2];
@@ -569,8 +569,7 @@ namespace ElriRex
                     fs = new FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     StreamReader sr = new StreamReader(fs);
                     sr.BaseStream.Seek(0, SeekOrigin.Begin);
-                    string str = "";
-                    str = sr.ReadLine();
+                    string str = sr.ReadLine();
                     // The line starts with '|', so Split puts an empty string at index 0 and the
                     // 84 values sit at indices 1 to 84. Each is parsed as hex, for example "1F"
                     // becomes 31. A value above FF makes Convert.ToByte throw, which goes to the
@@ -628,8 +627,7 @@ namespace ElriRex
                     fs = new FileStream(filepath, System.IO.FileMode.Open, System.IO.FileAccess.Read);
                     StreamReader sr = new StreamReader(fs);
                     sr.BaseStream.Seek(0, SeekOrigin.Begin);
-                    string str = "";
-                    str = sr.ReadLine();
+                    string str = sr.ReadLine();
                     // A line of 17 characters split into 6 parts by ':' is six pairs with five
                     // colons, for example "00:11:22:33:44:55". It is stored without colons as 12
                     // characters. The hex digits themselves are not checked.

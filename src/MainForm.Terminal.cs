@@ -613,12 +613,12 @@ namespace ElriRex
 				foreach (string com in com_list) 
 				{
 					// The width is based on the longest entry but is never narrower than 20
-					// characters. It is scaled by 65 and divided by VERTRES.
+					// characters. It is scaled by 65 and divided by 10.
 					maxlencount = (com.Length > maxlencount) ? com.Length : maxlencount;
 					clx_com_list.Items.Add(com);
 				}
 				
-				clx_com_list.DropDownWidth = (maxlencount * 65) / VERTRES;
+				clx_com_list.DropDownWidth = (maxlencount * 65) / 10;
 
 				clx_com_list.Text = com_list[0];
 				btn_open_sp.Enabled=true;

@@ -87,10 +87,8 @@ namespace ElriRex
                     else if (is_gain_file)
                     {
                         tbx_receive.Invoke(new MethodInvoker(delegate () { tbx_receive.Text += "old gain: "; }));
-                        byte[] gain_data = new byte[84];
-                        byte[] gain_data2 = new byte[84];
-                        gain_data = w600_controller.ReadGain();
-                        gain_data2 = read2gain(filepath);
+                        byte[] gain_data = w600_controller.ReadGain();
+                        byte[] gain_data2 = read2gain(filepath);
                         is_gain_update = false;
                         // A zero first byte is taken to mean read2gain could not parse the file.
                         if (gain_data2[0] == 0) { throw new Exception(".gain file error !"); }
@@ -145,23 +143,23 @@ namespace ElriRex
                     }
                     else //update bin file
                     {
-                        // W600_or_W800 - 1 is 0 for result 1, -1 for result 0 and 1 for result 2;
-                        // any other value, including 3, falls through without touching secboot.
-                        if (W600_or_W800 - 1 == 0)
+                        // Results other than 0, 1 and 2, including 3, fall through without touching
+                        // secboot.
+                        if (W600_or_W800 == 1)
                         {
                             tbx_receive.Invoke(new MethodInvoker(delegate ()
                             {
                                 tbx_receive.Text += "no need to erase secboot !\r\n";
                             }));
                         }
-                        else if ((W600_or_W800 - 1 == -1))
+                        else if (W600_or_W800 == 0)
                         {
                             tbx_receive.Invoke(new MethodInvoker(delegate ()
                             {
                                 tbx_receive.Text += "skip erase secboot !\r\n";
                             }));
                         }
-                        else if (W600_or_W800 - 1 == 1)
+                        else if (W600_or_W800 == 2)
                         {
                             // The half-second pauses on each side of the 2M erase give the link
                             // time to settle before and after it.
@@ -180,7 +178,7 @@ namespace ElriRex
 
                         if (is_erase_flash)
                         {
-                            if (W600_or_W800 - 1 == 0)
+                            if (W600_or_W800 == 1)
                             {
                                 w600_controller.EraseFlash();  //force erase flash when load fls
                             }
@@ -201,14 +199,12 @@ namespace ElriRex
                             {
                                 tbx_receive.Text += "old gain: ";
                             }));
-                            byte[] gain_data = new byte[84];
-                            byte[] gain_data2 = new byte[84];
-                            gain_data = w600_controller.ReadGain();
+                            byte[] gain_data = w600_controller.ReadGain();
                             // The literal string "null" marks that no gain file was chosen; it is
                             // not a null reference.
                             if (gainpath != "null")
                             {
-                                gain_data2 = read2gain(gainpath);
+                                byte[] gain_data2 = read2gain(gainpath);
                                 if (gain_data2[0] == 0) { throw new Exception("gain file error! "); }
                                 bool update = false;
                                 for (int i = 0; i < 28; i++)
@@ -302,7 +298,7 @@ namespace ElriRex
         long sendDataTimeBeginPosition;
 
         /// <summary>
-        /// Sends the open fileStream in chunks of at most 1024 bytes. It pauses VERTRES between
+        /// Sends the open fileStream in chunks of at most 1024 bytes. It pauses 10 ms between
         /// chunks and stops once nothing is left to read.
         /// </summary>
         private void SendFile(object x)
@@ -388,7 +384,7 @@ namespace ElriRex
                         sendDataTimeBeginPosition += sendDataTimeRemaining;
                         Set_Send_Count_Lable_Text("Sent: " + sendBytesCount.ToString());
                     }
-                    Thread.Sleep(VERTRES);
+                    Thread.Sleep(10);
                 }
             }
         }

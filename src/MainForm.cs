@@ -370,11 +370,11 @@ namespace ElriRex
             get
             {
                 IntPtr hdc = MainForm.GetDC(IntPtr.Zero);//获得DC主句柄
-                int logpixelsx = GetDeviceCaps(hdc, DESKTOPHORZRES);//DESKTOPHORZRES 返回物理桌面的水平分辨率
-                int logpixelsx2 = GetDeviceCaps(hdc, HORZRES);//HORZRES 返回逻辑桌面的水平分辨率
+                //DESKTOPHORZRES 返回物理桌面的水平分辨率
+                //HORZRES 返回逻辑桌面的水平分辨率
                 // The scale is physical width divided by logical width. For example, 3840 / 2560 =
                 // 1.5, and it is 1.0 when no scaling applies.
-                float wScale = (float)MainForm.GetDeviceCaps(hdc, DESKTOPHORZRES) / (float)MainForm.GetDeviceCaps(hdc, (int)HORZRES);
+                float wScale = (float)MainForm.GetDeviceCaps(hdc, DESKTOPHORZRES) / MainForm.GetDeviceCaps(hdc, HORZRES);
                 MainForm.ReleaseDC(IntPtr.Zero, hdc);
                 return wScale;
             }
@@ -530,7 +530,7 @@ namespace ElriRex
 
                     // Keys added after the first file layout are read one at a time. A missing one
                     // is added with its default instead of sending the whole file to the
-                    // backup-and-restart path. The final Modified save writes the additions.
+                    // backup-and-restart path. The final save writes the additions.
                     try
                     {
                         show_product_info = IsTrue(config.AppSettings.Settings["show_product_info"].Value);
@@ -661,7 +661,6 @@ namespace ElriRex
             // WorkingArea reports the logical resolution, so sizes here follow the DPI-scaled
             // desktop rather than physical pixels.
             Size max = WorkingArea;
-            Size des = DESKTOP;
             // The width is 47% of the screen width but never below 750. For example, 1920 gives
             // 902, while 1366 gives 642 and is raised to 750. The height is 83% of the screen
             // height, so 1080 gives 896.
@@ -680,27 +679,26 @@ namespace ElriRex
         {
             // The list order matters because the configuration stores indexes into it. Inserting a
             // rate before an existing one shifts every saved baud-rate setting.
-            clx_baud_rate.Items.Add((Int32)4800);
-            clx_baud_rate.Items.Add((Int32)9600);
-            clx_baud_rate.Items.Add((Int32)19200);
-            clx_baud_rate.Items.Add((Int32)38400);
-            clx_baud_rate.Items.Add((Int32)57600);
-            clx_baud_rate.Items.Add((Int32)74880);
-            clx_baud_rate.Items.Add((Int32)115200);
-            clx_baud_rate.Items.Add((Int32)230400);
-            clx_baud_rate.Items.Add((Int32)460800);
-            clx_baud_rate.Items.Add((Int32)576000);
-            clx_baud_rate.Items.Add((Int32)921600);
-            clx_baud_rate.Items.Add((Int32)1000000);
-            clx_baud_rate.Items.Add((Int32)2000000);
+            clx_baud_rate.Items.Add(4800);
+            clx_baud_rate.Items.Add(9600);
+            clx_baud_rate.Items.Add(19200);
+            clx_baud_rate.Items.Add(38400);
+            clx_baud_rate.Items.Add(57600);
+            clx_baud_rate.Items.Add(74880);
+            clx_baud_rate.Items.Add(115200);
+            clx_baud_rate.Items.Add(230400);
+            clx_baud_rate.Items.Add(460800);
+            clx_baud_rate.Items.Add(576000);
+            clx_baud_rate.Items.Add(921600);
+            clx_baud_rate.Items.Add(1000000);
+            clx_baud_rate.Items.Add(2000000);
 
-            clx_baud_rate.Items.ToString();
             // Index 6 is 115200, which is also the fallback used when a stored index is out of
             // range.
             clx_baud_rate.Text = clx_baud_rate.Items[6].ToString();
 
-            clx_data_bits.Items.Add((Int32)7);
-            clx_data_bits.Items.Add((Int32)8);
+            clx_data_bits.Items.Add(7);
+            clx_data_bits.Items.Add(8);
             clx_data_bits.Text = clx_data_bits.Items[1].ToString();
 
             // These strings match the names in the StopBits, Parity and Handshake enums, and their

@@ -16,13 +16,11 @@ namespace ElriRex
 			List<string> list = new List<string>();
 			StreamReader streamReader = new StreamReader(fileStream);
 			streamReader.BaseStream.Seek(0L, SeekOrigin.Begin);
-			string value;
 			// The loop ends when ReadLine returns null at end of file, so an empty file gives an
 			// empty list.
-			for (string text = streamReader.ReadLine(); text != null; text = value)
+			for (string text = streamReader.ReadLine(); text != null; text = streamReader.ReadLine())
 			{
 				list.Add(text);
-				value = streamReader.ReadLine();
 			}
 			streamReader.Close();
 			fileStream.Close();
@@ -43,7 +41,7 @@ namespace ElriRex
 			while (i < list.Count)
 			{
 				streamWriter.WriteLine(list[i]);
-				i = checked(i + 1);
+				i++;
 			}
 			streamWriter.Flush();
 			streamWriter.Close();
