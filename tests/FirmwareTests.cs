@@ -1,5 +1,5 @@
 /*
- * The firmware downloader (jobs 23 and 24) through Btn_download_flashClick, thread1, LoadFirmware
+ * The firmware downloader through Btn_download_flashClick, thread1, LoadFirmware
  * and W600Controller against the stand-in chip, and the protocol rules it rests on.
  */
 using System;

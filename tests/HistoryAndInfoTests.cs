@@ -1,5 +1,5 @@
 /*
- * Send and download histories (jobs 21, 22), the product pictures (26) and Text2List (29).
+ * Send and download histories, the product pictures and Text2List.
  */
 using System;
 using System.Collections.Generic;

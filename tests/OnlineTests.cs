@@ -1,5 +1,5 @@
 /*
- * The online resources tab and the update check (jobs 27 and 28) against the stand-in site of
+ * The online resources tab and the update check against the stand-in site of
  * stubs/site, which tests/run.sh serves from the test folder's site/.
  */
 using System;

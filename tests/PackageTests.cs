@@ -1,5 +1,5 @@
 /*
- * The download-package builder (job 25): Btn_download_packageClick fills template.dll's regions.
+ * The download-package builder: Btn_download_packageClick fills template.dll's regions.
  */
 using System;
 using System.IO;

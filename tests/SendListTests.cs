@@ -1,5 +1,5 @@
 /*
- * The send list (jobs 17 to 20): slots, button captions, scripts and circular send, through the
+ * The send list: slots, button captions, scripts and circular send, through the
  * handlers the designer wires.
  */
 using System;

@@ -1,5 +1,5 @@
 /*
- * Start, settings and the serial terminal (jobs 1 to 16), through the form's own handlers.
+ * Start, settings and the serial terminal, through the form's own handlers.
  */
 using System;
 using System.IO;
