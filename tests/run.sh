@@ -14,7 +14,8 @@ stubs/site/serve.sh $bin/site > /tmp/elrirex-site.log 2>&1 &
 site=$!
 trap 'kill $site 2>/dev/null' EXIT
 trap 'exit 130' INT TERM
-sleep 2
+# serve.sh listens only once Mono trusts its certificate, which a first Mono start can make slow
+for i in $(seq 100); do (exec 3<>/dev/tcp/127.0.0.1/443) 2>/dev/null && break; sleep 0.2; done
 set +e
 xvfb-run -a -s "-screen 0 1920x1080x24" env LANG=zh_CN.UTF-8 MONO_IOMAP=all LD_PRELOAD=$bin/libptyioctl.so \
   PATH=$bin/stubs-bin:$PATH mono $bin/xunit.console.exe $bin/ElriRex.Tests.dll -noappdomain -parallel none "$@" 2>&1 | grep --line-buffered -v "Gtk-WARNING\|fallback 'C' locale" | tee /tmp/elrirex-tests.log
